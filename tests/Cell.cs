@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AbbRapid.TeachPendant;
+using TxHost;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace AbbRapid.Tests
+{
+    /// <summary>Opens the sample cell as the host does, and reads and drives the teach pendant's views.</summary>
+    static class Cell
+    {
+        public static readonly string File = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample.cell");
+
+        public static CUiAbbRapidTeachPendant Open() { return (CUiAbbRapidTeachPendant)CTxHost.Open(File); }
+
+        public static string[] Rows(Control editor)
+        {
+            return editor.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
+        }
+
+        public static ListBox List(CUiAbbRapidTeachPendant form) { return form.LocationBrowserControl.Controls.OfType<ListBox>().Single(); }
+
+        /// <summary>Selects the browser rows with these names, one after the other, as a user does.</summary>
+        public static void Select(CUiAbbRapidTeachPendant form, params string[] names)
+        {
+            ListBox list = List(form);
+            list.ClearSelected();
+            foreach (string name in names)
+                list.SetSelected(list.Items.Cast<dynamic>().ToList().FindIndex(item => item.Name == name), true);
+        }
+    }
+}
