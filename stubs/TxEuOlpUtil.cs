@@ -106,7 +106,11 @@ namespace TxEuOlpUtil
         private readonly COlpUtilApplicationLayer m_app;
         public COlpUtilJumpToLocEngine(COlpUtilApplicationLayer app) { m_app = app; }
 
-        public void Jump(COlpUtilLocation loc) { m_app.RobotSystem.TxRobot.Location = loc.Name; }
+        public void Jump(COlpUtilLocation loc)
+        {
+            m_app.RobotSystem.TxRobot.Location = loc.Name;
+            TxHostLog.Write("Robot moved to " + loc.Name);
+        }
     }
 
     /// <summary>Application side of a teach pendant form (m_mainForm).</summary>

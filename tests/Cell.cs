@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AbbRapid.TeachPendant;
 using TxHost;
@@ -20,6 +21,20 @@ namespace AbbRapid.Tests
         {
             return editor.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text).ToArray();
         }
+
+        public static CApAbbRapidTeachPendant App(CUiAbbRapidTeachPendant form) { return (CApAbbRapidTeachPendant)Field(form, "m_app"); }
+
+        /// <summary>Reads a field that the plug-in or the host keeps to itself.</summary>
+        public static object Field(object owner, string name)
+        {
+            for (Type type = owner.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (field != null) return field.GetValue(owner);
+            }
+        }
+
+        public static void Click(Control parent, string button) { ((Button)parent.Controls.Find(button, true).Single()).PerformClick(); }
 
         public static ListBox List(CUiAbbRapidTeachPendant form) { return form.LocationBrowserControl.Controls.OfType<ListBox>().Single(); }
 

@@ -109,7 +109,7 @@ using AbbRapid.RobotSetup;
             {
                 // An operation with no selected location shows operation-level parameters;
                 // otherwise the selection is treated as a location list.
-                if ( CurrOperation != null )
+                if ( MainForm.LocationBrowserControl.CurrPath != null )
                 {
                     DisplayParameters( CurrOperation );
                 }

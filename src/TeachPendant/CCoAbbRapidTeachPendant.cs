@@ -15,9 +15,8 @@ using TxEuOlpUtil;
 
         public override System.Windows.Forms.Form OpenTeachPendantForm()
         {
-	        // Keeps one form; a closed, disposed form is not recreated here, so Show is called on
-	        // the old instance again.
-	        if ( m_dlg == null )
+	        // Keeps one form while it is open; a closed, disposed form is replaced by a new one.
+	        if ( m_dlg == null || m_dlg.IsDisposed )
             {
                 m_dlg = new CUiAbbRapidTeachPendant();
             }

@@ -61,9 +61,8 @@ using TxEuAbbRapidLib.TeachPendant;
                 return;
             }
 
-            // String.TrimStart returns a new string; the result is thrown away, so command.Text
-            // stays as it was.
-            text.TrimStart();
+            // The command's text is stored back without its leading blanks.
+            command.Text = text.TrimStart();
 
             base.EditCommand( command, idx );
         }
