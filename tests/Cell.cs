@@ -36,6 +36,15 @@ namespace AbbRapid.Tests
 
         public static void Click(Control parent, string button) { ((Button)parent.Controls.Find(button, true).Single()).PerformClick(); }
 
+        /// <summary>Clicks a button that pops up a menu, closes the menu once it is shown and returns it.</summary>
+        public static ContextMenu PopUp(Form dialog, string button, string menuField)
+        {
+            dialog.BeginInvoke((Action)(() => typeof(ContextMenu).GetMethod("Hide", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(dialog, menuField), null)));
+            Click(dialog, button);
+            Application.DoEvents();
+            return (ContextMenu)Field(dialog, menuField);
+        }
+
         public static ListBox List(CUiAbbRapidTeachPendant form) { return form.LocationBrowserControl.Controls.OfType<ListBox>().Single(); }
 
         /// <summary>Selects the browser rows with these names, one after the other, as a user does.</summary>

@@ -17,19 +17,6 @@ namespace AbbRapid.Tests
     public class TeachPendantTests
     {
         [Fact]
-        public void HostOpensTheTeachPendantWithTheOperationLoaded()
-        {
-            CUiAbbRapidTeachPendant form = Cell.Open();
-
-            Assert.True(form.Visible);
-            Assert.Equal(new[] { "weld_part", "approach", "seam_start", "seam_end", "brush", "retract" },
-                         Cell.List(form).Items.Cast<dynamic>().Select(i => (string)i.Name));
-            Assert.Equal("approach", form.Text);
-            Assert.Contains("Speed Data=v1000", Cell.Rows(form.MotionParamsControl));
-            form.Close();
-        }
-
-        [Fact]
         public void OpenKeepsOneFormAndMakesANewOneAfterClose()
         {
             CCoOlpUtilTeachPendant teachPendant = CTxHost.FindTeachPendant("Abb-Rapid");
@@ -46,11 +33,16 @@ namespace AbbRapid.Tests
         }
 
         [Fact]
-        public void LoadWrapsRobotAndPathBindsTheSetupAndShowsTheFirstLocation()
+        public void HostOpensTheTeachPendantWithTheOperationLoaded()
         {
             CUiAbbRapidTeachPendant form = Cell.Open();
             CApAbbRapidTeachPendant app = Cell.App(form);
 
+            Assert.True(form.Visible);
+            Assert.Equal(new[] { "weld_part", "approach", "seam_start", "seam_end", "brush", "retract" },
+                         Cell.List(form).Items.Cast<dynamic>().Select(i => (string)i.Name));
+            Assert.Equal("approach", form.Text);
+            Assert.Contains("Speed Data=v1000", Cell.Rows(form.MotionParamsControl));
             Assert.Equal("irb6700", app.Robot.TxRobot.Name);
             Assert.Equal("weld_part", app.CurrOperation.Name);
             Assert.Same(app.Robot, ((CApAbbRapidRobotSetup)Cell.Field(app, "m_robotSetup")).Robot);
