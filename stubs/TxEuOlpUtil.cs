@@ -139,13 +139,15 @@ namespace TxEuOlpUtil
 
         protected void StoreApplicationSettings(CUiOlpUtilTxForm ui, CCtrlOlpUtilOperationBrowser browser)
         {
-            CEuUtilSettings.Set(ui.Name + ".JumpToLoc", browser.JumpToLocChecked.ToString());
+            CEuUtilSettings.Set(JumpToLocKey(ui), browser.JumpToLocChecked.ToString());
         }
 
         protected void RestoreApplicationSettings(CUiOlpUtilTxForm ui, CCtrlOlpUtilOperationBrowser browser)
         {
-            browser.JumpToLocChecked = CEuUtilSettings.Get(ui.Name + ".JumpToLoc") == bool.TrueString;
+            browser.JumpToLocChecked = CEuUtilSettings.Get(JumpToLocKey(ui)) == bool.TrueString;
         }
+
+        private static string JumpToLocKey(CUiOlpUtilTxForm ui) { return ui.Name + ".JumpToLoc"; }
 
         private CUiOlpUtilTeachPendant MainForm { get { return (CUiOlpUtilTeachPendant)m_mainForm; } }
     }

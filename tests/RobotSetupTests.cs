@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,11 +13,11 @@ namespace AbbRapid.Tests
 {
     public class RobotSetupTests
     {
-        /// <summary>Opens the setup dialog from the teach pendant's Setup button, after changing the sample cell's robot.</summary>
-        private static CUiAbbRapidSetup OpenSetup(out CUiAbbRapidTeachPendant form, int mechanicalUnits = 1)
+        /// <summary>Opens the setup dialog from the teach pendant's Setup button, after the sample cell is changed by prepare.</summary>
+        private static CUiAbbRapidSetup OpenSetup(out CUiAbbRapidTeachPendant form, Action<CApAbbRapidTeachPendant> prepare = null)
         {
             form = Cell.Open();
-            Cell.App(form).Robot.TxRobot.MechanicalUnits = mechanicalUnits;
+            prepare?.Invoke(Cell.App(form));
             Cell.Click(form, "m_btnSetup");
             return (CUiAbbRapidSetup)Cell.Field(form, "m_dlgSetup");
         }
@@ -85,11 +86,11 @@ namespace AbbRapid.Tests
         [InlineData(0, false, "VRC connection...", null)]
         public void TheVrcButtonFollowsTheTuneVersionAndTheFeatureToggle(int tuneVersion, bool featureOn, string title, string action)
         {
-            CUiAbbRapidTeachPendant form = Cell.Open();
-            COlpUtilConst.TuneVersion = tuneVersion;
-            COlpUtilMisc.IsVrcAbbFeatureToggledOn = featureOn;
-            Cell.Click(form, "m_btnSetup");
-            CUiAbbRapidSetup setup = (CUiAbbRapidSetup)Cell.Field(form, "m_dlgSetup");
+            CUiAbbRapidSetup setup = OpenSetup(out CUiAbbRapidTeachPendant form, app =>
+            {
+                COlpUtilConst.TuneVersion = tuneVersion;
+                COlpUtilMisc.IsVrcAbbFeatureToggledOn = featureOn;
+            });
             Button vrc = (Button)setup.Controls.Find("m_btnVrcSettings", false).Single();
             int before = TxHostLog.Lines.Count;
 
@@ -106,7 +107,7 @@ namespace AbbRapid.Tests
         {
             foreach (int units in new[] { 0, 2 })
             {
-                CUiAbbRapidSetup setup = OpenSetup(out CUiAbbRapidTeachPendant form, units);
+                CUiAbbRapidSetup setup = OpenSetup(out CUiAbbRapidTeachPendant form, app => app.Robot.TxRobot.MechanicalUnits = units);
                 Assert.Equal(units > 0, setup.Controls.Find("m_btnExtAxisMapSetup", false).Single().Enabled);
                 form.Close();
             }
