@@ -59,7 +59,7 @@ namespace AbbRapid.RobotSetup
             m_chbUpdateProcessData.Checked = m_app.Robot.UpdateLocalProcessData;
             m_chkSelectiveUpload.Checked = m_app.Robot.UpOptionSelectiveUpload;
             // The robot holds this flag as a three-state OLP enum. Only OLP_TRUE ticks the box.
-            m_chkCommentAsLocName.Checked = ((m_app.Robot.UseCommentAsLocationName == TxEuOlpUtil.EnumOlpUtilBool.OLP_TRUE) ? true : false);
+            m_chkCommentAsLocName.Checked = m_app.Robot.UseCommentAsLocationName == TxEuOlpUtil.EnumOlpUtilBool.OLP_TRUE;
             m_btnOK.Enabled = true;
         }
         /// <summary>

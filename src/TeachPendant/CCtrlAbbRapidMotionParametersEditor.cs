@@ -76,9 +76,9 @@ using AbbRapid.OlpEditor;
             // Zone data is shown only for via points and the listed processes; seam points of
             // other processes do not show it.
             if ( CurrEditedObj.IsVia || CurrEditedObj.Process == EnumOlpUtilProcess.VisionSensorTrack
-                 || (int)CurrEditedObj.Process == (int)EnumOlpUtilProcess.WamBrush
-                 || (int)CurrEditedObj.Process == (int)EnumOlpUtilProcess.ArcAir
-                 || (int)CurrEditedObj.Process == (int)EnumOlpUtilProcess.UserDefined ) 
+                 || CurrEditedObj.Process == EnumOlpUtilProcess.WamBrush
+                 || CurrEditedObj.Process == EnumOlpUtilProcess.ArcAir
+                 || CurrEditedObj.Process == EnumOlpUtilProcess.UserDefined ) 
             {
                 DisplayStringParam( "Zone Data" );
             }
@@ -95,7 +95,7 @@ using AbbRapid.OlpEditor;
                      || CurrEditedObj.Process == EnumOlpUtilProcess.Wait
                      || CurrEditedObj.Process == EnumOlpUtilProcess.GluePrint
                      || CurrEditedObj.Process == EnumOlpUtilProcess.VisionSensorMove
-                     || (int)CurrEditedObj.Process == (int)EnumOlpUtilProcess.WamBrush )
+                     || CurrEditedObj.Process == EnumOlpUtilProcess.WamBrush )
                 {
                     DisplayStringParam( "Load Data" );
                 }
@@ -104,8 +104,8 @@ using AbbRapid.OlpEditor;
             bool showFlags = true;
             // Seam points hide flags unless their process is WamBrush or ArcAir; all non-seam
             // points show them.
-            if ( CurrEditedObj.IsSeam && (int)CurrEditedObj.Process != (int)EnumOlpUtilProcess.WamBrush
-                 && (int)CurrEditedObj.Process != (int)EnumOlpUtilProcess.ArcAir )
+            if ( CurrEditedObj.IsSeam && CurrEditedObj.Process != EnumOlpUtilProcess.WamBrush
+                 && CurrEditedObj.Process != EnumOlpUtilProcess.ArcAir )
             {
                 showFlags = false;
             }

@@ -123,7 +123,7 @@ public partial class CUiAbbRapidTeachPendant : CUiAbbRapidLibTeachPendant
             // has been disposed.
             if ( m_dlgSetup == null || m_dlgSetup.IsDisposed )
             {
-                m_dlgSetup = new CUiAbbRapidSetup( App.RobotSetup as CApAbbRapidRobotSetup );
+                m_dlgSetup = new CUiAbbRapidSetup( App.RobotSetup );
             }
 
             m_dlgSetup.Show();
