@@ -118,7 +118,7 @@ namespace AbbRapid.RobotSetup
 			if (!COlpUtilMisc.IsVrcAbbFeatureToggledOn)
 			{
 				//
-				// If the VRC feature toggle is not remain on
+				// If the VRC feature toggle is off
 				//
 				m_btnVrcSettings.Enabled = false;
 			}
@@ -397,23 +397,23 @@ namespace AbbRapid.RobotSetup
 			//
 			// Arc Data sub menu
 			//
-			MenuItem DiscSubMenu;
+			MenuItem arcDataSubMenu;
 			// The four arc items sit in a nested submenu, not at the top level of the process data
 			// menu.
-			DiscSubMenu = new MenuItem();
-			DiscSubMenu.Text = "Arc Data";
+			arcDataSubMenu = new MenuItem();
+			arcDataSubMenu.Text = "Arc Data";
 
 			var arcDataStructureMenuItem = new MenuItem("Arc data structure", new EventHandler(OnArcDataStructureClickCb));
 			var seamDataMenuItem = new MenuItem("Seam data", new EventHandler(OnSeamDataClickCb));
 			var weldDataMenuItem = new MenuItem("Weld data", new EventHandler(OnWeldDataClickCb));
 			var weaveDataMenuItem = new MenuItem("Weave data", new EventHandler(OnWeaveDataClickCb));
 
-			DiscSubMenu.MenuItems.Add(arcDataStructureMenuItem);
-			DiscSubMenu.MenuItems.Add(seamDataMenuItem);
-			DiscSubMenu.MenuItems.Add(weldDataMenuItem);
-			DiscSubMenu.MenuItems.Add(weaveDataMenuItem);
+			arcDataSubMenu.MenuItems.Add(arcDataStructureMenuItem);
+			arcDataSubMenu.MenuItems.Add(seamDataMenuItem);
+			arcDataSubMenu.MenuItems.Add(weldDataMenuItem);
+			arcDataSubMenu.MenuItems.Add(weaveDataMenuItem);
 
-			m_cmnPopUpProcessData.MenuItems.Add(DiscSubMenu);
+			m_cmnPopUpProcessData.MenuItems.Add(arcDataSubMenu);
 
 			m_cmnPopUpProcessData.Show(m_btnProcessDataDefinition, new Point(0, 0));
 		}

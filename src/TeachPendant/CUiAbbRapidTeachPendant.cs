@@ -109,7 +109,7 @@ public partial class CUiAbbRapidTeachPendant : CUiAbbRapidLibTeachPendant
         }
 
 
-        //-------- User interface methods methods --------
+        //-------- User interface methods --------
         private void m_btnCloseClickCb( object sender, System.EventArgs e )
         {
             Close();
